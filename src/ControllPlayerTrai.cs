@@ -9,7 +9,7 @@ public class ControllPlayerTrai : MonoBehaviour {
 	public LayerMask whatIsGround;
 	public float jumpFoce = 500f;
 	public static bool doubleJump;
-	bool facingRing = true;
+	bool facingRight = true;
 	public bool phai = true;
 	private Animator anim;
 	bool checkChet = false;
@@ -202,19 +202,19 @@ public class ControllPlayerTrai : MonoBehaviour {
 		rigidbody2D.velocity = new Vector2(move*MaxSpeed, rigidbody2D.velocity.y);
 		
 		
-		if(move>0 && !facingRing) Flip ();
-		else if (move < 0 && facingRing) Flip ();
+		if(move>0 && !facingRight) Flip ();
+		else if (move < 0 && facingRight) Flip ();
 		
 		
 	}
 	void Flip() {
-		facingRing = !facingRing;
+		facingRight = !facingRight;
 		Vector3 theScale = transform.localScale;
 		theScale.x = -0.15f;
 		transform.localScale = theScale;
 	}
 	void Flip1() {
-		facingRing = !facingRing;
+		facingRight = !facingRight;
 		Vector3 theScale = transform.localScale;
 		theScale.x = 0.15f;
 		transform.localScale = theScale;
