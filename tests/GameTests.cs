@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The jobs of the game, played as the example loads and drives its scenes; then the rules they rest on.
+// What the game does, played as the example loads and drives its scenes; then the rules they rest on.
 // One class, so that the tests run one at a time; each starts from a fresh state.
 public class GameTests {
 
@@ -51,7 +51,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void J1_HelpGoesBackToMenuOrOnToLevel () {
+	public void HelpGoesBackToMenuOrOnToLevel () {
 		Play ("Help", "Escape");
 		Assert.Equal ("Menu", Application.loadedLevelName);
 		Play ("Help", "next");
@@ -62,7 +62,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void J2_ExitShowsTheAdsAndTheDialogNoHidesItYesQuits () {
+	public void ExitShowsTheAdsAndTheDialogNoHidesItYesQuits () {
 		Play ("Menu", "exit");
 		Assert.Equal (new[] { "showFullAdsWhenExit", "showQuangCao" }, Activity ().calls);
 		Assert.Equal (new Vector3 (0, 0, 0), Program.Find ("dialog").transform.position);
@@ -74,13 +74,13 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void J3_FaceSharesOnFacebook () {
+	public void FaceSharesOnFacebook () {
 		Play ("Menu", "face");
 		Assert.Equal (new[] { "shareFaceBook" }, Activity ().calls);
 	}
 
 	[Fact]
-	public void J4_LevelSelectOpensTheSavedLevelsAndLightsTheirStars () {
+	public void LevelSelectOpensTheSavedLevelsAndLightsTheirStars () {
 		PlayerPrefs.SetInt ("level", 2);
 		PlayerPrefs.SetInt ("somangcon_man1", 5);
 		PlayerPrefs.SetInt ("somangcon_man2", 3);
@@ -91,7 +91,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void J5_TheRunnerRunsByItselfJumpsOnATapAndIsSteeredOnTheGround () {
+	public void TheRunnerRunsByItselfJumpsOnATapAndIsSteeredOnTheGround () {
 		Play ("Man_1", "tap");
 		Assert.Equal (-3.92f, Runner ().x, 4);
 		Assert.Equal (500, Velocity ().y);
@@ -103,7 +103,7 @@ public class GameTests {
 	[Theory]
 	[InlineData ("Man_1")]
 	[InlineData ("Man_2")]
-	public void J6_ACoinAddsFiveToTheScoreShownAndSaved (string man) {
+	public void ACoinAddsFiveToTheScoreShownAndSaved (string man) {
 		PlayerPrefs.SetInt ("score", 10);
 		Play (man, "x1");
 		Assert.Equal ("Score 15", Program.Find ("score").GetComponent<GUIText> ().text);
@@ -115,7 +115,7 @@ public class GameTests {
 	[Theory]
 	[InlineData ("Man_1", -4)]
 	[InlineData ("Man_2", 4)]
-	public void J7_AnEnemyTakesALifeAndTheRunnerStandsAgainAtItsStart (string man, float start) {
+	public void AnEnemyTakesALifeAndTheRunnerStandsAgainAtItsStart (string man, float start) {
 		Play (man, "10", "nv");
 		Vector3 dead = Runner ();
 		Assert.Equal ("chet", Played ("player"));
@@ -134,7 +134,7 @@ public class GameTests {
 	[Theory]
 	[InlineData ("Man_3", 3)]
 	[InlineData ("Man_4", 4)]
-	public void J8_TheFinishSavesTheLivesLeftAndOpensTheNextLevel (string man, int n) {
+	public void TheFinishSavesTheLivesLeftAndOpensTheNextLevel (string man, int n) {
 		Play (man, "nv", "dich");
 		Assert.Equal (4, PlayerPrefs.GetInt ("somangcon_man" + n));
 		Assert.Equal (n, PlayerPrefs.GetInt ("level"));
@@ -144,7 +144,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void J9_PauseHoldsTheRunnerUntilTheNextClick () {
+	public void PauseHoldsTheRunnerUntilTheNextClick () {
 		Play ("Man_1", "pause");
 		Vector3 held = Runner ();
 		Play ("tap", "10");
